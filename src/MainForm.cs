@@ -14,7 +14,7 @@ namespace Lab02
 
         /// <summary>
         /// Maps the cursor to an offset in ±half of maxShift, zero when it is at the centre of the
-        /// clip area; e.g. width 394, X 394, max 10 gives +5.
+        /// client area; e.g. width 394, X 394, max 10 gives +5.
         /// </summary>
         private SizeF CalculatePupilShift(SizeF maxShift, Size clipSize)
         {
@@ -32,8 +32,8 @@ namespace Lab02
             // Միացնել հարթ գծագծման ռեժիմը
             g.SmoothingMode = SmoothingMode.AntiAlias;
 
-            int cw = e.ClipRectangle.Width;
-            int ch = e.ClipRectangle.Height;
+            int cw = ClientSize.Width;
+            int ch = ClientSize.Height;
 
             // Centres the mW×mH head box; for a 394×251 client the origin moves to (117, 45).
             g.TranslateTransform(cw / 2 - mW / 2, ch / 2 - mH / 2);
@@ -72,7 +72,7 @@ namespace Lab02
 
             // Բիբի դիրքի հարթումը
             SizeF maximumShift1 = new SizeF(10, 10);
-            eyeBallShift = CalculatePupilShift(maximumShift1, e.ClipRectangle.Size);
+            eyeBallShift = CalculatePupilShift(maximumShift1, ClientSize);
 
             // The shift is truncated toward zero, so pupils move in whole pixels.
             Rectangle pupilRect = new Rectangle(x0 - pupilSize / 2 + (int)eyeBallShift.Width, y0 - pupilSize / 2 + (int)eyeBallShift.Height,
@@ -100,7 +100,7 @@ namespace Lab02
 
             // Բիբի դիրքի հարթությունը
             SizeF maximumShift2 = new SizeF(10, 14);
-            eyeBallShift = CalculatePupilShift(maximumShift2, e.ClipRectangle.Size);
+            eyeBallShift = CalculatePupilShift(maximumShift2, ClientSize);
 
             pupilRect = new Rectangle(x0 - pupilSize / 2 + (int)eyeBallShift.Width, y0 - pupilSize / 2 + (int)eyeBallShift.Height,
                                       pupilSize, pupilSize);
