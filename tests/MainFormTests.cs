@@ -91,6 +91,17 @@ namespace Lab02.Tests
             return Is(bitmap, centre.X, centre.Y - 8, Color.DarkGray);
         }
 
+        // While the button is held only its eye is closed; released, that eye is open again.
+        static void AssertClosesOnly(TestForm form, MouseButtons button, Point eye, Point otherEye)
+        {
+            form.Press(button);
+            Bitmap bitmap = form.Draw();
+            Assert.True(Lid(form, bitmap, eye));
+            Assert.False(Lid(form, bitmap, otherEye));
+            form.Release(button);
+            Assert.False(Lid(form, form.Draw(), eye));
+        }
+
         [Fact]
         public void StartDrawsTheHeadAroundTheClientCentre()
         {
@@ -122,22 +133,11 @@ namespace Lab02.Tests
         {
             using (TestForm form = new TestForm())
             {
-                form.Press(MouseButtons.Left);
-                Bitmap bitmap = form.Draw();
-                Assert.True(Lid(form, bitmap, LeftEye));
-                Assert.False(Lid(form, bitmap, RightEye));
-                form.Release(MouseButtons.Left);
-                Assert.False(Lid(form, form.Draw(), LeftEye));
-
-                form.Press(MouseButtons.Right);
-                bitmap = form.Draw();
-                Assert.False(Lid(form, bitmap, LeftEye));
-                Assert.True(Lid(form, bitmap, RightEye));
-                form.Release(MouseButtons.Right);
-                Assert.False(Lid(form, form.Draw(), RightEye));
+                AssertClosesOnly(form, MouseButtons.Left, LeftEye, RightEye);
+                AssertClosesOnly(form, MouseButtons.Right, RightEye, LeftEye);
 
                 form.Press(MouseButtons.Middle);
-                bitmap = form.Draw();
+                Bitmap bitmap = form.Draw();
                 Assert.False(Lid(form, bitmap, LeftEye));
                 Assert.False(Lid(form, bitmap, RightEye));
             }
