@@ -16,13 +16,13 @@ namespace Lab02
         /// Maps the cursor to an offset in ±half of maxShift, zero when it is at the centre of the
         /// client area; e.g. width 394, X 394, max 10 gives +5.
         /// </summary>
-        private SizeF CalculatePupilShift(SizeF maxShift, Size clipSize)
+        private SizeF CalculatePupilShift(SizeF maxShift, Size clientSize)
         {
-            float clipWidth = clipSize.Width;
-            float clipHeight = clipSize.Height;
+            float clientWidth = clientSize.Width;
+            float clientHeight = clientSize.Height;
             // The cast to float before dividing keeps this from being integer division.
-            float xShift = (float)((mouseX / clipWidth - .5) * maxShift.Width);
-            float yShift = (float)((mouseY / clipHeight - .5) * maxShift.Height);
+            float xShift = (float)((mouseX / clientWidth - .5) * maxShift.Width);
+            float yShift = (float)((mouseY / clientHeight - .5) * maxShift.Height);
             return new SizeF(xShift, yShift);
         }
 
