@@ -20,7 +20,7 @@ namespace Lab02
         {
             float clientWidth = clientSize.Width;
             float clientHeight = clientSize.Height;
-            // The cast to float before dividing keeps this from being integer division.
+            // Reading the sizes into floats before dividing keeps this from being integer division.
             float xShift = (float)((mouseX / clientWidth - .5) * maxShift.Width);
             float yShift = (float)((mouseY / clientHeight - .5) * maxShift.Height);
             return new SizeF(xShift, yShift);
